@@ -1,0 +1,77 @@
+using System.Linq;
+using Assets.Scripts.Common.Components;
+using Assets.Scripts.Common.Services;
+using Assets.Scripts.Level.Enumerations;
+
+namespace Assets.Scripts.Level.Services.StateProcessors
+{
+    public static class LevelUndoProcessor
+    {
+        public static LevelSceneState ProcessUndoBegin(LevelSceneState current)
+        {
+            // A refused undo goes back to Idle directly, skipping PreIdle.
+            if (!LevelUndoService.IsUndoAllowed())
+            {
+                return LevelSceneState.Idle;
+            }
+
+            // Data
+            
+            var last = GameDataService.GetLastMove();
+
+            if (last == null)
+            {
+                return LevelSceneState.UndoEnd;
+            }
+
+            var data = GameDataService.GetCurrent();
+
+            if (data == null)
+            {
+                return LevelSceneState.UndoEnd;
+            }
+
+            // Seed
+
+            var uo = NumberModelService.GetDiff(data.Elements, last.Elements);
+            // uo holds elements that exist now but not in the last move, and un holds the reverse.
+            // Removing uo and adding un turns the board back into the last move.
+            var un = NumberModelService.GetDiff(last.Elements, data.Elements);
+
+            LevelElementLinkService.Clear();
+            LevelElementSeedService.Unseed(uo);
+            LevelElementSeedService.Seed(un);
+
+            LevelUndoService.Undo();
+            // The model is read again after Undo because RestoreLastMove replaced the current
+            // data.
+            LevelElementDataService.SetCurrentModel(GameDataService.GetCurrent(), false);
+
+            return LevelSceneState.UndoEnd;
+        }
+
+        /// <summary>
+        /// Waits for both seed and unseed animations to finish before the undo button state is
+        /// refreshed.
+        /// </summary>
+        public static LevelSceneState ProcessUndoEnd(LevelSceneState current)
+        {
+            var pops = LevelElementQueryService.GetAll<PopComponent>().Any();
+            
+            if (pops)
+            {
+                return current;
+            }
+
+            var disappears = LevelElementQueryService.GetAll<DisappearComponent>().Any();
+
+            if (disappears)
+            {
+                return current;
+            }
+
+            LevelButtonInitializerService.ToggleUndo();
+            return LevelSceneState.PreIdle;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using Assets.Scripts.Common.Services;
+using Assets.Scripts.Rating.Constants;
+
+namespace Assets.Scripts.Rating.Services
+{
+    public class RatingDecorationService : AbstractInitializerService
+    {
+        public static void ShowEnjoyment()
+        {
+            Show(RatingConfiguration.DecorationEnjoyment);
+        }
+
+        public static void ShowFeedback()
+        {
+            Show(RatingConfiguration.DecorationFeedback);
+        }
+
+        public static void ShowRating()
+        {
+            Show(RatingConfiguration.DecorationRating);
+        }
+
+        /// <summary>
+        /// Hides only the enjoyment decoration; the rating and feedback decorations are left as
+        /// they are.
+        /// </summary>
+        public static void HideDecorations()
+        {
+            Hide(RatingConfiguration.DecorationEnjoyment);
+        }
+    }
+}
