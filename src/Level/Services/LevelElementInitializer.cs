@@ -1,6 +1,5 @@
 using Assets.Scripts.Common.Enumerations;
 using Assets.Scripts.Common.Models;
-using Assets.Scripts.Level.Models;
 using System.Globalization;
 using UnityEngine;
 

@@ -1,9 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Assets.Scripts.Common.Enumerations;
-using Assets.Scripts.Common.Entities;
 using Assets.Scripts.Common.Models;
-using Assets.Scripts.Level.Entities;
 
 namespace Assets.Scripts.Level.Services
 {
