@@ -1,6 +1,6 @@
 // Stand-in for Firebase Test Lab's TestLabManager (game loop testing): the scenario is the one the
-// host was launched with (as Test Lab's launch intent carries it), results are printed, and
-// completing the test ends the run as the harness does.
+// host was launched with (as Test Lab's launch intent carries it), results are printed (only under
+// a scenario), and completing the test ends the run as the harness does.
 namespace Firebase.TestLab
 {
     using UnityEngine;
@@ -31,6 +31,8 @@ namespace Firebase.TestLab
 
         public void LogToResults(string text)
         {
+            // The results file comes with the scenario's launch intent: without one nothing is written.
+            if (!IsTestingScenario) return;
             Host.Print($"Test Lab: {text?.TrimEnd('\r', '\n')}");
         }
 
