@@ -16,8 +16,12 @@ namespace Tests
     {
         public static void Start(Action before = null, int scenario = 0, int seed = 1)
         {
+            // A sign-in of the last run still waiting for its callback is let finish, as the game's
+            // sign-in flags live for the whole process.
+            Host.FramesUntil(() => !Assets.Scripts.Common.Services.GooglePlayGamesService.IsSignInInProgress(), 10);
             Host.Reset();
             Host.Echo = false;
+            Application.targetFrameRate = -1;
             Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
             GooglePlayGames.PlayGamesPlatform.Reset();
             before?.Invoke();
