@@ -26,7 +26,7 @@ namespace Assets.Scripts.Rating.Components
 
         public void Update()
         {
-            stateService.Update();
+            stateService?.Update();
         }
 
         private void InitializeScene()
@@ -41,7 +41,7 @@ namespace Assets.Scripts.Rating.Components
             }
             else
             {
-                // stateService stays null on this path, so Update would throw until the scene
+                // stateService stays null on this path, so Update does nothing until the scene
                 // change takes effect.
                 SceneManager.LoadScene("PromotionScene");
             }
