@@ -20,13 +20,11 @@ namespace Assets.Scripts.Rating.Services
             Show(RatingConfiguration.DecorationRating);
         }
 
-        /// <summary>
-        /// Hides only the enjoyment decoration; the rating and feedback decorations are left as
-        /// they are.
-        /// </summary>
         public static void HideDecorations()
         {
             Hide(RatingConfiguration.DecorationEnjoyment);
+            Hide(RatingConfiguration.DecorationRating);
+            Hide(RatingConfiguration.DecorationFeedback);
         }
     }
 }
