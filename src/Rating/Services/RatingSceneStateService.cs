@@ -215,9 +215,7 @@ namespace Assets.Scripts.Rating.Services
 
         private RatingSceneState ProcessFeedbackMovingOut(RatingSceneState state)
         {
-            // Unlike the other moving-out states, this waits on PositionComponent rather than
-            // DisappearComponent.
-            if (RatingQueryService.IsExists<PositionComponent>())
+            if (RatingQueryService.IsExists<DisappearComponent>())
             {
                 return state;
             }
