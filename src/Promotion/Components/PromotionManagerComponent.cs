@@ -17,7 +17,7 @@ namespace Assets.Scripts.Promotion.Components
         public void Start()
         {
             Common.Services.AnalyticsService.Instance().LogScreen("Promotion", this.GetType().Name);
-            Common.Services.AnalyticsService.Instance().LogEvent("scene_bootstrap");
+            Common.Services.AnalyticsService.Instance().LogEvent(Common.Constants.EventNames.ScenePromotion);
         }
 
         public void Update()

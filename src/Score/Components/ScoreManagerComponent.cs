@@ -9,9 +9,8 @@ namespace Assets.Scripts.Score.Components
   {
     public void Start()
     {
-      // Logs the event name "scene_reload" from this score screen.
       AnalyticsService.Instance().LogScreen("Score", GetType().Name);
-      AnalyticsService.Instance().LogEvent("scene_reload");
+      AnalyticsService.Instance().LogEvent(Common.Constants.EventNames.SceneScore);
 
       ScoreElementInitializerService.Show();
       ScoreButtonInitializerService.Show();
