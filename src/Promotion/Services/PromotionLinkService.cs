@@ -12,7 +12,7 @@ namespace Assets.Scripts.Promotion.Services
 
         public static void OpenMarket()
         {
-            var url = string.Format(MarketUrlTemplateForAndroid, "com.example.app", "binary-stack", "promotion");
+            var url = string.Format(MarketUrlTemplateForAndroid, Common.Constants.ApplicationConstants.PromotedApplicationAndroidIdentifier, Common.Constants.ApplicationConstants.ApplicationSource, Common.Constants.ApplicationConstants.ApplicationMedium);
 
             Application.OpenURL(url);
         }

@@ -6,7 +6,7 @@ namespace Assets.Scripts.Rating.Services
 {
     public static class RatingLinkService
     {
-        private const string ApplicationIdentifier = "example.droid.binarystack";
+        private const string ApplicationIdentifier = Common.Constants.ApplicationConstants.ApplicationIdentifier;
 
         private const string FeedbackUrlTemplate = "http://melvinix.com/feedback/{0}/{1}/{2}";
         private const string MarketUrlTemplateForAndroid = "market://details?id={0}";
