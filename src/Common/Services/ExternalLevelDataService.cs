@@ -25,8 +25,7 @@ namespace Assets.Scripts.Common.Services
             builder.AppendFormat(" \"SessionCode\": \"{0}\", ", model.SessionCode);
             builder.AppendFormat(" \"Difficulty\": \"{0}\", ", model.Difficulty);
             builder.AppendFormat(" \"Points\": \"{0}\", ", model.Points);
-            // The trailing comma before the closing brace is kept in the sent body.
-            builder.AppendFormat(" \"Moves\": \"{0}\", ", model.Moves);
+            builder.AppendFormat(" \"Moves\": \"{0}\" ", model.Moves);
             builder.Append(" }");
 
             var queueItem = new HttpQueueItem

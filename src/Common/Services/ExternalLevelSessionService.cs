@@ -5,7 +5,7 @@ using UnityEngine;
 namespace Assets.Scripts.Common.Services
 {
     /// <summary>
-    /// Builds one level-session report by hand as a JSON-like text and hands it to
+    /// Builds one level-session report by hand as a JSON text and hands it to
     /// HttpQueueService; nothing is sent from here.
     /// </summary>
     public class ExternalLevelSessionService
@@ -20,8 +20,8 @@ namespace Assets.Scripts.Common.Services
         {
             // Preparing JSON.
             var json = new StringBuilder();
-            // Field order here is the order of keys in the payload; each entry ends with a comma
-            // and a space.
+            // Field order here is the order of keys in the payload; each entry but the last ends
+            // with a comma and a space.
             json.Append("{ ");
             json.AppendFormat(" \"UserCode\": \"{0}\", ", model.UserCode);
             json.AppendFormat(" \"SessionCode\": \"{0}\", ", model.SessionCode);
@@ -34,7 +34,7 @@ namespace Assets.Scripts.Common.Services
             json.AppendFormat(" \"UndosConsumed\": \"{0}\", ", model.UndosConsumed);
             json.AppendFormat(" \"IsHintActive\": \"{0}\", ", model.IsHintActive);
             json.AppendFormat(" \"IsPlayActive\": \"{0}\", ", model.IsPlayActive);
-            json.AppendFormat(" \"IsBinary\": \"{0}\", ", model.IsBinary);
+            json.AppendFormat(" \"IsBinary\": \"{0}\" ", model.IsBinary);
             json.Append(" }");
 
             // Preparin http queue item.

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace Assets.Scripts.Common.Services
 {
     /// <summary>
-    /// Builds one log report as a JSON-like text and queues it through HttpQueueService; the send
+    /// Builds one log report as a JSON text and queues it through HttpQueueService; the send
     /// happens elsewhere.
     /// </summary>
     public class ExternalLogService
@@ -28,7 +28,7 @@ namespace Assets.Scripts.Common.Services
             json.AppendFormat(" \"Group\": \"{0}\", ", model.Group);
             json.AppendFormat(" \"DeviceKey\": \"{0}\", ", model.DeviceKey);
             json.AppendFormat(" \"SessionKey\": \"{0}\", ", model.SessionKey);
-            json.AppendFormat(" \"Message\": \"{0}\", ", model.Message);
+            json.AppendFormat(" \"Message\": \"{0}\" ", System.Web.HttpUtility.JavaScriptStringEncode(model.Message));
             json.Append(" }");
 
             // Preparin http queue item.
