@@ -69,7 +69,7 @@ namespace UnityEngine
 
         public static string persistentDataPath
         {
-            get { return dataPath ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "unity-player", identifier); }
+            get { return dataPath ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "unity-player", identifier); }
             set { dataPath = value; }
         }
 
