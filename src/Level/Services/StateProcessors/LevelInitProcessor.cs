@@ -23,6 +23,7 @@ namespace Assets.Scripts.Level.Services.StateProcessors
             LevelElementScoreService.Reset();
             LevelElementHistoryService.Reset();
             LevelSceneCounterService.Reset();
+            LevelElementMovesService.Reset();
             // Counters, history, undo budget and last move are reset for every entry. The undo
             // budget therefore starts at 2 even when a saved game is resumed.
             LevelUndoService.Reset();
