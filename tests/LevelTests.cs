@@ -39,7 +39,8 @@ namespace Tests
             foreach (var name in new[] { "button_back", "button_reload", "button_undo_disabled", "button_link_disabled", "button_binary_enabled", "ext_undo_2", "text=\"77\"" })
                 Assert.Contains(name, screen);
             Assert.Equal(8, screen.Split('\n').Count(o => o.Contains("button_timer_empty")));
-            Assert.True(Play.Printed("level-session"));
+            // The report is printed when its post has an answer, which takes real time.
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => { Host.Frame(); return Play.Printed("level-session"); }, 15000));
             Assert.Equal(0, GameDataService.GetCurrent().Moves);
         }
 

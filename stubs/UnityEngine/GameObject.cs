@@ -19,10 +19,6 @@ namespace UnityEngine
 
         private bool active = true;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, false)
         {
         }
@@ -38,17 +34,7 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         public string tag { get; set; } = "Untagged";
-
-        public bool activeSelf
-        {
-            get { return active; }
-        }
 
         public bool activeInHierarchy
         {

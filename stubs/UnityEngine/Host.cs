@@ -71,7 +71,6 @@ namespace UnityEngine
         {
             MoveTo(x, y);
             Input.mouseDown = true;
-            Input.mouseHeld = true;
         }
 
         public static void MoveTo(float x, float y)
@@ -84,7 +83,6 @@ namespace UnityEngine
         {
             MoveTo(x, y);
             Input.mouseUp = true;
-            Input.mouseHeld = false;
         }
 
         public static void StrikeKey(KeyCode key)
@@ -120,7 +118,7 @@ namespace UnityEngine
             Engine.Reset();
             GUI.BeginFrame();
             QuitRequested = false;
-            Input.mouseDown = Input.mouseUp = Input.mouseHeld = false;
+            Input.mouseDown = Input.mouseUp = false;
             Input.keyDown = KeyCode.None;
             lock (Printed) Printed.Clear();
         }

@@ -53,8 +53,6 @@ namespace UnityEngine
 
         private float? fixedAspect;
 
-        public bool orthographic { get; set; } = true;
-
         public float orthographicSize { get; set; } = 5f;
 
         public float aspect

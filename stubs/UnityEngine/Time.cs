@@ -64,8 +64,6 @@ namespace UnityEngine
 
         internal static bool mouseUp;
 
-        internal static bool mouseHeld;
-
         internal static KeyCode keyDown;
 
         public static Vector3 mousePosition { get; internal set; }
@@ -78,11 +76,6 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int button)
         {
             return button == 0 && mouseUp;
-        }
-
-        public static bool GetMouseButton(int button)
-        {
-            return button == 0 && mouseHeld;
         }
 
         public static bool GetKeyDown(KeyCode key)
