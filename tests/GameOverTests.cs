@@ -45,6 +45,8 @@ namespace Tests
             Assert.True(Play.Printed("event score_max value=Score 000014"));
             Assert.True(Play.Printed("score 14 on LEADERBOARD_EASY_ID reported"));
             Assert.Null(GameDataService.GetCurrent());
+            Assert.True(Host.FramesUntil(() => GameObject.Find("prefabs/score/score_points")?.GetComponent<Text>().text == "14" &&
+                GameObject.Find("prefabs/score/score_moves")?.GetComponent<Text>().text == "6", 200));
         }
 
         [Fact]

@@ -246,6 +246,7 @@ namespace Assets.Scripts.Level.Services
 
         private static LevelSceneState ProcessFailed()
         {
+            LevelElementDataService.Update();
             return LevelSceneState.Finalize;
         }
 
