@@ -165,6 +165,7 @@ namespace Tests
             Assert.Equal(new[] { "2,7,3" }, Board().Select(Cell));
             Assert.Equal(16, LevelElementScoreService.GetCurrentScore());
             Assert.Equal(1, LevelElementScoreService.GetMaxElements());
+            Assert.True(Play.Printed("Sound: sounds/element_16"));
         }
 
         /// <summary>Starts with a saved Medium game (score, counter, best score, tiles as column, row, number); Play in the menu restores it.</summary>

@@ -126,7 +126,11 @@ namespace Assets.Scripts.Level.Components
                     audioSource.clip = Clip015;
                     break;
 
-                // Clip016 is never chosen here; any number without a case plays Clip001.
+                case ObjectNumber.Number15 + 1:
+                    audioSource.clip = Clip016;
+                    break;
+
+                // Any number without a case plays Clip001.
                 default:
                     audioSource.clip = Clip001;
                     break;
