@@ -29,8 +29,12 @@ namespace Assets.Scripts.Common.Components
 
         public void OnLogMessageReceived(string message, string stack, LogType type)
         {
-            // Entries are keyed by timestamp, so messages in time order are shown oldest first.
-            if (Enabled) logHistory.Add(DateTime.Now, message);
+            // Entries are keyed by timestamp, so messages in time order are shown oldest first; a
+            // message in the same tick as an earlier one takes the next free tick.
+            if (!Enabled) return;
+            var time = DateTime.Now;
+            while (logHistory.ContainsKey(time)) time = time.AddTicks(1);
+            logHistory.Add(time, message);
         }
 
         public void OnGUI()
