@@ -136,8 +136,9 @@ namespace Assets.Scripts.Common.Services
         public static void RestoreLastMove()
         {
             var lastMove = PlayerDataService.LastMoveData;
-            // A cleared last move is an empty model, not null, so it is still copied over.
-            if (lastMove == null)
+            // A cleared last move is an empty model, which GetLastMove reads as none, so it is not
+            // copied over the current game.
+            if (GetLastMove() == null)
                 return;
 
             PlayerDataService.CurrentGameData = lastMove;
