@@ -41,7 +41,7 @@ namespace Assets.Scripts.Level.Services
             var last = history.LastOrDefault();
             if (last != null)
             {
-                history.Remove(last);
+                history.RemoveAt(history.Count - 1);
             }
         }
 
