@@ -84,9 +84,9 @@ namespace Assets.Scripts.Level.Services
                 }
 
                 var curent = allColumn[rowIndex + 1];
-                // Adjacent rows with different numbers are already packed and cannot merge, so
-                // nothing moves here.
-                if ((current.Y == curent.Y - 1) && (current.Number != curent.Number))
+                // Adjacent rows with different or undefined numbers are already packed and cannot
+                // merge, so nothing moves here.
+                if ((current.Y == curent.Y - 1) && (current.Number != curent.Number || current.Number == ObjectNumber.Undefined))
                 {
                     continue;
                 }

@@ -87,11 +87,11 @@ namespace Assets.Scripts.Tutorial.Services
                 }
 
                 var neighbour = allColumn[i + 1];
-                // Adjacent blocks with different numbers are stable; adjacent equal numbers go on
-                // to merge.
+                // Adjacent blocks with different or undefined numbers are stable; adjacent equal
+                // numbers go on to merge.
                 if (item.Y == (neighbour.Y - 1))
                 {
-                    if (item.Number != neighbour.Number)
+                    if (item.Number != neighbour.Number || item.Number == ObjectNumber.Undefined)
                     {
                         continue;
                     }
