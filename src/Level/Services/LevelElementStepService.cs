@@ -57,9 +57,7 @@ namespace Assets.Scripts.Level.Services
         /// </summary>
         public static int GetMax()
         {
-            // The returned value is the count before this call, and the stored maximum grows by
-            // one as a side effect, so each read changes the next one.
-            return countMax++;
+            return countMax;
         }
     }
 }
