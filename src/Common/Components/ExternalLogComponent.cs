@@ -57,11 +57,14 @@ namespace Assets.Scripts.Common.Components
                 return false;
 
             // Deduplication uses the full message text and lasts for the whole run, so each
-            // distinct message is posted once.
-            if (Hashes.Contains(log))
-                return false;
+            // distinct message is posted once. The list is locked, as logs may come from any thread.
+            lock (Hashes)
+            {
+                if (Hashes.Contains(log))
+                    return false;
 
-            Hashes.Add(log);
+                Hashes.Add(log);
+            }
 
             return true;
         }
