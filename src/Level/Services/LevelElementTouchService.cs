@@ -283,6 +283,8 @@ namespace Assets.Scripts.Level.Services
             // The difference is target minus pointer, so each step is subtracted to move the tile
             // toward the pointer.
             var diff = target.transform.position - touchContinue;
+            // The dragged tile sits at depth LayerTop, which is no part of the distance.
+            diff.z = 0;
 
             var magnitude = diff.magnitude;
 
