@@ -304,9 +304,9 @@ namespace Assets.Scripts.Level.Services
             }
 
             var diffX = target.transform.position.x - touchContinue.x;
-            if (Math.Abs(diffX) < stepX)
+            if (Math.Abs(diffX) < Math.Abs(stepX))
             {
-                stepX = Math.Abs(diffX);
+                stepX = diffX;
             }
 
             // X and Y are moved and checked separately, so a blocked axis does not stop movement
@@ -324,9 +324,9 @@ namespace Assets.Scripts.Level.Services
             }
 
             var diffY = target.transform.position.y - touchContinue.y;
-            if (Math.Abs(diffY) < stepY)
+            if (Math.Abs(diffY) < Math.Abs(stepY))
             {
-                stepY = Math.Abs(diffY);
+                stepY = diffY;
             }
 
             if (AllowMoveY(target.transform.position.x, target.transform.position.y - stepY))

@@ -180,9 +180,8 @@ namespace Assets.Scripts.Tutorial.Services
             if (Math.Abs(stepX) > Math.Abs(MaxDistanceStep)) { stepX = MaxDistanceStep * Math.Sign(stepX); }
 
             var distanceX = target.transform.position.x - touchContinue.x;
-            // Shrinks the step so it does not pass the pointer; the comparison is against the
-            // signed step, so only a positive step is shortened.
-            if (Math.Abs(distanceX) < stepX) { stepX = Math.Abs(distanceX); }
+            // Shrinks the step so it does not pass the pointer, in either direction.
+            if (Math.Abs(distanceX) < Math.Abs(stepX)) { stepX = distanceX; }
 
             if (AllowMoveX(target.transform.position.x - stepX, target.transform.position.y))
             {
@@ -193,7 +192,7 @@ namespace Assets.Scripts.Tutorial.Services
             if (Math.Abs(stepY) > Math.Abs(MaxDistanceStep)) { stepY = MaxDistanceStep * Math.Sign(stepY); }
 
             var distanceY = target.transform.position.y - touchContinue.y;
-            if (Math.Abs(distanceY) < stepY) { stepY = Math.Abs(distanceY); }
+            if (Math.Abs(distanceY) < Math.Abs(stepY)) { stepY = distanceY; }
 
             if (AllowMoveY(target.transform.position.x, target.transform.position.y - stepY))
             {
