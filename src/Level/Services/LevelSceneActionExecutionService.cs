@@ -159,8 +159,8 @@ namespace Assets.Scripts.Level.Services
                             return LevelSceneState.UndoBegin;
                         }
 
-                        // When no free undo is left, an advert offer appears only if additional
-                        // undos are allowed; in every case the message below is queued.
+                        // When no free undo is left, an advert offer and its message appear only
+                        // if additional undos are allowed.
                         if (LevelUndoService.IsUndoAdditionalAllowed())
                         {
                             LevelButtonInitializerService.HideReload();
@@ -171,12 +171,12 @@ namespace Assets.Scripts.Level.Services
 
                             LevelButtonInitializerService.ShowAcceptAdUndo();
                             LevelButtonInitializerService.ShowCancelAd();
-                        }
 
-                        var text = LocalizationService.GetLocalizedText("Level.Ad.Undo");
-                        // This number is inserted into the localized undo advert message.
-                        var undoAdditionalStep = 4;
-                        LevelTextMessageService.Queue(string.Format(text, undoAdditionalStep));
+                            var text = LocalizationService.GetLocalizedText("Level.Ad.Undo");
+                            // This number is inserted into the localized undo advert message.
+                            var undoAdditionalStep = 4;
+                            LevelTextMessageService.Queue(string.Format(text, undoAdditionalStep));
+                        }
 
                         return LevelSceneState.PreIdle;
                     }
