@@ -51,7 +51,7 @@ namespace Assets.Scripts.Common.Services
             if (current != null)
             {
                 var diff = NumberModelService.GetDiff(current.Elements, model.Elements);
-                if (!diff.Any())
+                if (!diff.Any() && !NumberModelService.GetDiff(model.Elements, current.Elements).Any())
                 {
                     PlayerDataService.CurrentGameData = SerializerService.Serialize<GameDataModel>(model);
                     return;

@@ -32,7 +32,7 @@ namespace Assets.Scripts.Level.Services
             var last = Common.Services.GameDataService.GetLastMove();
             var current = Common.Services.GameDataService.GetCurrent();
             var diff = Common.Services.NumberModelService.GetDiff(last.Elements, current.Elements);
-            var any = diff.Any();
+            var any = diff.Any() || Common.Services.NumberModelService.GetDiff(current.Elements, last.Elements).Any();
 
             return any;
         }
