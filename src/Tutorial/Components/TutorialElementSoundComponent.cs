@@ -122,8 +122,11 @@ namespace Assets.Scripts.Tutorial.Components
                     audioSource.clip = Clip015;
                     break;
 
-                // Numbers with no case of their own, Number16 included, fall back to Clip001;
-                // Clip016 is assigned to no case.
+                case Common.Enumerations.ObjectNumber.Number15 + 1:
+                    audioSource.clip = Clip016;
+                    break;
+
+                // Any number without a case plays Clip001.
                 default:
                     audioSource.clip = Clip001;
                     break;
