@@ -79,6 +79,7 @@ namespace Assets.Scripts.Score.Services
             UnityEngine.Object.Destroy(renderTexture);
 
             var bytes = targetImage.EncodeToPNG();
+            UnityEngine.Object.Destroy(targetImage);
             var path = GetPath();
             File.WriteAllBytes(path, bytes);
 
