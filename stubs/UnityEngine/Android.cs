@@ -30,7 +30,7 @@ namespace UnityEngine
         }
     }
 
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         internal const string UnityPlayer = "com.unity3d.player.UnityPlayer";
         internal const string Activity = "com.unity3d.player.UnityPlayerActivity";
@@ -87,6 +87,11 @@ namespace UnityEngine
             : this(className, false)
         {
             this.value = value;
+        }
+
+        // The stand-in holds no Java reference, so there is nothing to release.
+        public void Dispose()
+        {
         }
 
         public void Call(string methodName, params object[] args)

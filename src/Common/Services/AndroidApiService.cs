@@ -21,7 +21,7 @@ namespace Assets.Scripts.Common.Services
         /// </summary>
         public static AndroidJavaObject GetActivity()
         {
-            var player = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using var player = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             var activity = player.GetStatic<AndroidJavaObject>("currentActivity");
 
             if (activity == null)
@@ -34,7 +34,7 @@ namespace Assets.Scripts.Common.Services
 
         public static AndroidJavaObject GetPackageManager()
         {
-            var activity = GetActivity();
+            using var activity = GetActivity();
             var packageManager = activity.Call<AndroidJavaObject>("getPackageManager");
 
             if (packageManager == null)
@@ -47,7 +47,7 @@ namespace Assets.Scripts.Common.Services
 
         public static string GetPackageName()
         {
-            var activity = GetActivity();
+            using var activity = GetActivity();
             var packageName = activity.Call<string>("getPackageName");
 
             if (packageName == null)
@@ -63,7 +63,7 @@ namespace Assets.Scripts.Common.Services
         /// </summary>
         public static AndroidJavaObject GetPackageInfo()
         {
-            var packageManager = GetPackageManager();
+            using var packageManager = GetPackageManager();
             var packageName = GetPackageName();
 
             var packageInfo = packageManager.Call<AndroidJavaObject>("getPackageInfo", packageName, 0);
@@ -81,7 +81,7 @@ namespace Assets.Scripts.Common.Services
         /// </summary>
         public static string GetVersionName()
         {
-            var packageInfo = GetPackageInfo();
+            using var packageInfo = GetPackageInfo();
             var versionName = packageInfo.Get<string>("versionName");
 
             if (versionName == null)
