@@ -59,6 +59,7 @@ namespace UnityEngine
         private string type;
         private readonly List<KeyValuePair<string, object>> extras = new List<KeyValuePair<string, object>>();
         private string value;
+        private bool disposed;
 
         public AndroidJavaObject(string className, params object[] args)
             : this(className, false)
@@ -89,9 +90,10 @@ namespace UnityEngine
             this.value = value;
         }
 
-        // The stand-in holds no Java reference, so there is nothing to release.
+        // Releases the object: any later call on it throws.
         public void Dispose()
         {
+            disposed = true;
         }
 
         public void Call(string methodName, params object[] args)
@@ -115,6 +117,7 @@ namespace UnityEngine
 
         public FieldType Get<FieldType>(string fieldName)
         {
+            if (disposed) throw new ObjectDisposedException(className);
             if (!isClass && className == PackageInfo && fieldName == "versionName" && typeof(FieldType) == typeof(string))
                 return (FieldType)(object)value;
 
@@ -135,6 +138,7 @@ namespace UnityEngine
 
         private object Invoke(string methodName, object[] args, Type returns)
         {
+            if (disposed) throw new ObjectDisposedException(className);
             if (!isClass)
             {
                 var member = className + "." + methodName;

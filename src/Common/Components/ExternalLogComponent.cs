@@ -57,7 +57,8 @@ namespace Assets.Scripts.Common.Components
                 return false;
 
             // Deduplication uses the full message text and lasts for the whole run, so each
-            // distinct message is posted once. The list is locked, as logs may come from any thread.
+            // distinct message is posted once. The list is locked, as logs may come from any
+            // thread.
             lock (Hashes)
             {
                 if (Hashes.Contains(log))
