@@ -257,7 +257,7 @@ namespace Assets.Scripts.Tutorial.Services
             var map = TutorialElementMatrixService.ConverToMap(targets).ToArray();
             // This counts tiles per occupied column, ordered from the fewest tiles upward.
             var list = map.GroupBy(o => o.X)
-                .Select(o => new fh<int,int>(o.Key, o.Count()))
+                .Select(o => new { o.Key, Count = o.Count() })
                 .OrderBy(o => o.Count)
                 .ToList();
             // Empty columns 0 to 3 are added with a count of 0. The result then always lists at
@@ -266,7 +266,7 @@ namespace Assets.Scripts.Tutorial.Services
             {
                 if(list.All(o => o.Key!=i))
                 {
-                    list.Add(new fh<int, int>(i, 0));
+                    list.Add(new { Key = i, Count = 0 });
                 }
             }
             // The final order is by tile count, then by column index. For example, if only column
