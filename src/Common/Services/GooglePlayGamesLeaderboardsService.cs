@@ -1,3 +1,4 @@
+using Assets.Scripts.Common.Enumerations;
 using UnityEngine;
 
 namespace Assets.Scripts.Common.Services
@@ -18,15 +19,15 @@ namespace Assets.Scripts.Common.Services
 
             // Difficulty values 2, 4 and 6 map to Easy, Medium and Hard; any other value sends
             // nothing.
-            if (PlayerDataService.Difficulty == 2)
+            if (PlayerDataService.Difficulty == (int)GameDifficulty.Easy)
             {
                 Social.ReportScore(score, Easy, ScoreHandler);
             }
-            else if (PlayerDataService.Difficulty == 4)
+            else if (PlayerDataService.Difficulty == (int)GameDifficulty.Medium)
             {
                 Social.ReportScore(score, Medium, ScoreHandler);
             }
-            else if (PlayerDataService.Difficulty == 6)
+            else if (PlayerDataService.Difficulty == (int)GameDifficulty.Hard)
             {
                 Social.ReportScore(score, Hard, ScoreHandler);
             }

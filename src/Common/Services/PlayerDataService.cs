@@ -1,3 +1,4 @@
+using Assets.Scripts.Common.Enumerations;
 using UnityEngine;
 
 namespace Assets.Scripts.Common.Services
@@ -31,7 +32,7 @@ namespace Assets.Scripts.Common.Services
             {
                 if (!PlayerPrefs.HasKey(DifficultyKey))
                 {
-                    return 2;
+                    return (int)GameDifficulty.Easy;
                 }
 
                 // Throws if the stored text is not an integer.

@@ -1,4 +1,5 @@
 using Assets.Scripts.Common.Constants;
+using Assets.Scripts.Common.Enumerations;
 using Assets.Scripts.Common.Services;
 
 namespace Assets.Scripts.Level.Services
@@ -70,21 +71,21 @@ namespace Assets.Scripts.Level.Services
             }
 
             var difficulty = PlayerDataService.Difficulty;
-            if (difficulty == 2)
+            if (difficulty == (int)GameDifficulty.Easy)
             {
                 highScore = PlayerDataService.HighScoreEasy;
                 isHighScoreCached = true;
                 return highScore;
             }
 
-            if (difficulty == 4)
+            if (difficulty == (int)GameDifficulty.Medium)
             {
                 highScore = PlayerDataService.HighScoreMedium;
                 isHighScoreCached = true;
                 return highScore;
             }
 
-            if (difficulty == 6)
+            if (difficulty == (int)GameDifficulty.Hard)
             {
                 highScore = PlayerDataService.HighScoreHard;
                 isHighScoreCached = true;
@@ -101,17 +102,17 @@ namespace Assets.Scripts.Level.Services
             highScore = value;
 
             var difficulty = PlayerDataService.Difficulty;
-            if (difficulty == 2)
+            if (difficulty == (int)GameDifficulty.Easy)
             {
                 PlayerDataService.HighScoreEasy = value;
             }
 
-            if (difficulty == 4)
+            if (difficulty == (int)GameDifficulty.Medium)
             {
                 PlayerDataService.HighScoreMedium = value;
             }
 
-            if (difficulty == 6)
+            if (difficulty == (int)GameDifficulty.Hard)
             {
                 PlayerDataService.HighScoreHard = value;
             }

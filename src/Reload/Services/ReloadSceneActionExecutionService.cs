@@ -1,3 +1,4 @@
+using Assets.Scripts.Common.Enumerations;
 using Assets.Scripts.Common.Services;
 using Assets.Scripts.Reload.Enumerations;
 using UnityEngine.SceneManagement;
@@ -43,17 +44,17 @@ namespace Assets.Scripts.Reload.Services
           // A new difficulty discards stored game data before the level scene starts.
           GameDataService.ClearAll();
           // Difficulty values: easy 2, medium 4, hard 6.
-          PlayerDataService.Difficulty = 2;
+          PlayerDataService.Difficulty = (int)GameDifficulty.Easy;
           SceneManager.LoadScene("LevelScene");
           break;
         case ReloadSceneAction.Medium:
           GameDataService.ClearAll();
-          PlayerDataService.Difficulty = 4;
+          PlayerDataService.Difficulty = (int)GameDifficulty.Medium;
           SceneManager.LoadScene("LevelScene");
           break;
         case ReloadSceneAction.Hard:
           GameDataService.ClearAll();
-          PlayerDataService.Difficulty = 6;
+          PlayerDataService.Difficulty = (int)GameDifficulty.Hard;
           SceneManager.LoadScene("LevelScene");
           break;
         case ReloadSceneAction.Back:
