@@ -1,3 +1,4 @@
+using Assets.Scripts.Common.Constants;
 using Assets.Scripts.Common.Enumerations;
 using Assets.Scripts.Common.Models;
 using System.Globalization;
@@ -10,8 +11,8 @@ namespace Assets.Scripts.Level.Services
     /// </summary>
     public class LevelElementInitializer
     {
-        private const int MaxX = 8;
-        private const int MaxY = 8;
+        private const int MaxX = LevelConstants.MaxX;
+        private const int MaxY = LevelConstants.MaxY;
         private const float Scale = 0.85f;
 
         public static void InitializePlaceholders()

@@ -192,7 +192,7 @@ namespace Assets.Scripts.Level.Services
 
             var count = models.Count(o => o.X == targetX);
             // A column holding 8 elements gets no new tile.
-            if (count == 8)
+            if (count == LevelConstants.MaxY)
             {
                 return;
             }

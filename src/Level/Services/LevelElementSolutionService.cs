@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using Assets.Scripts.Common.Constants;
 using Assets.Scripts.Common.Enumerations;
 using Assets.Scripts.Common.Models;
 
@@ -55,7 +56,7 @@ namespace Assets.Scripts.Level.Services
                     LevelElementSoundService.SetSound(soundObject);
 
                     // há mais itens para continuar o jogo
-                    if ((int)soundObject <= 15)
+                    if (soundObject <= ObjectNumber.Number15)
                     {
                         // cria novo item no lugar onde estava
                         LevelElementInitializer.InitializeAt(elementModel.X, elementModel.Y, soundObject);
@@ -95,11 +96,11 @@ namespace Assets.Scripts.Level.Services
 
             // Only columns 0 to 7 are inspected; any column below 8 tiles means there is still
             // room, so the game is not failed.
-            for (var index = 0; index < 8; index++)
+            for (var index = 0; index < LevelConstants.MaxX; index++)
             {
                 var count = elementMap.Count(o => o.X == index);
 
-                if (count < 8)
+                if (count < LevelConstants.MaxY)
                 {
                     return false;
                 }

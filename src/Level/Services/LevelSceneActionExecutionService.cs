@@ -173,9 +173,7 @@ namespace Assets.Scripts.Level.Services
                             LevelButtonInitializerService.ShowCancelAd();
 
                             var text = LocalizationService.GetLocalizedText("Level.Ad.Undo");
-                            // This number is inserted into the localized undo advert message.
-                            var undoAdditionalStep = 4;
-                            LevelTextMessageService.Queue(string.Format(text, undoAdditionalStep));
+                            LevelTextMessageService.Queue(string.Format(text, LevelUndoService.AdditionalUndoCount));
                         }
 
                         return LevelSceneState.PreIdle;
