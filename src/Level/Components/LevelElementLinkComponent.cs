@@ -16,7 +16,7 @@ namespace Assets.Scripts.Level.Components
         {
             if (target == null)
             {
-                var resource = Resources.Load($@"prefabs/element_outline", typeof(GameObject)) as GameObject;
+                var resource = Resources.Load("prefabs/element_outline", typeof(GameObject)) as GameObject;
                 target = Instantiate(resource, new Vector3(transform.position.x, transform.position.y), Quaternion.identity);
             }
         }

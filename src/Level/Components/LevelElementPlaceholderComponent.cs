@@ -20,8 +20,8 @@ namespace Assets.Scripts.Level.Components
 
         public void Awake()
         {
-            spriteEmpty = Resources.Load($@"textures/elements/element_placeholder", typeof(Sprite)) as Sprite;
-            spriteFull = Resources.Load($@"textures/elements/element_placeholder_full", typeof(Sprite)) as Sprite;
+            spriteEmpty = Resources.Load("textures/elements/element_placeholder", typeof(Sprite)) as Sprite;
+            spriteFull = Resources.Load("textures/elements/element_placeholder_full", typeof(Sprite)) as Sprite;
             spriteRenderer = gameObject.GetComponent<SpriteRenderer>();
         }
 

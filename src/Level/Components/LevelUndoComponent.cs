@@ -24,12 +24,12 @@ namespace Assets.Scripts.Level.Components
         public void Awake()
         {
             // Resources
-            var resource00 = $@"textures/interface/extensions/ext_undo_{0}";
-            var resource01 = $@"textures/interface/extensions/ext_undo_{1}";
-            var resource02 = $@"textures/interface/extensions/ext_undo_{2}";
-            var resource03 = $@"textures/interface/extensions/ext_undo_{3}";
-            var resource04 = $@"textures/interface/extensions/ext_undo_{4}";
-            var resourcePlus = $@"textures/interface/extensions/ext_undo_{"plus"}";
+            var resource00 = "textures/interface/extensions/ext_undo_0";
+            var resource01 = "textures/interface/extensions/ext_undo_1";
+            var resource02 = "textures/interface/extensions/ext_undo_2";
+            var resource03 = "textures/interface/extensions/ext_undo_3";
+            var resource04 = "textures/interface/extensions/ext_undo_4";
+            var resourcePlus = "textures/interface/extensions/ext_undo_plus";
 
             // Acquire
             sprite00 = Resources.Load(resource00, typeof(Sprite)) as Sprite;

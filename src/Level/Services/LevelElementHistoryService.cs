@@ -61,12 +61,12 @@ namespace Assets.Scripts.Level.Services
             // Sorting by X and then Y makes the string independent of scene object order, so equal
             // boards give equal strings.
             var items = LevelElementMatrixService.ConverToMap(blocksObjects).OrderBy(o => o.X).ThenBy(o => o.Y).ToArray();
-            var list = new StringBuilder();
+            var builder = new StringBuilder();
             foreach (var item in items)
             {
-                list.AppendFormat("{0};", item);
+                builder.AppendFormat("{0};", item);
             }
-            return list.ToString();
+            return builder.ToString();
         }
     }
 }

@@ -15,27 +15,27 @@ namespace Assets.Scripts.Level.Services
     {
         public static IEnumerable<NumberModel> ConverToMap(IEnumerable<GameObject> blockObjects)
         {
-            var grabbed = new List<NumberModel>();
+            var results = new List<NumberModel>();
             foreach (var blockObject in blockObjects)
             {
-                var position = ConvertToBlock(blockObject);
-                grabbed.Add(position);
+                var block = ConvertToBlock(blockObject);
+                results.Add(block);
             }
-            return grabbed;
+            return results;
         }
 
         public static NumberModel ConvertToBlock(GameObject blockObject)
         {
             var positionService = new LevelElementPositionService();
-            var value = blockObject.GetComponent<LevelElementComponent>();
-            var downSpeed = new NumberModel
+            var elementComponent = blockObject.GetComponent<LevelElementComponent>();
+            var block = new NumberModel
             {
                 Id = blockObject.GetInstanceID().ToString(CultureInfo.InvariantCulture),
                 X = positionService.GetMapPositionX(blockObject),
                 Y = positionService.GetMapPositionY(blockObject),
-                Number = value ? value.Number : ObjectNumber.Undefined
+                Number = elementComponent ? elementComponent.Number : ObjectNumber.Undefined
             };
-            return downSpeed;
+            return block;
         }
 
         public static NumberModel FindNearest(IEnumerable<GameObject> blockObjects, GameObject blockObject, ObjectDirection direction)

@@ -83,24 +83,24 @@ namespace Assets.Scripts.Level.Services
                     break;
                 }
 
-                var curent = allColumn[rowIndex + 1];
+                var next = allColumn[rowIndex + 1];
                 // Adjacent rows with different or undefined numbers are already packed and cannot
                 // merge, so nothing moves here.
-                if ((current.Y == curent.Y - 1) && (current.Number != curent.Number || current.Number == ObjectNumber.Undefined))
+                if ((current.Y == next.Y - 1) && (current.Number != next.Number || current.Number == ObjectNumber.Undefined))
                 {
                     continue;
                 }
 
                 // Two models on the same row are skipped rather than moved onto each other.
-                if (current.Y == curent.Y)
+                if (current.Y == next.Y)
                 {
                     continue;
                 }
 
                 // Equal, defined numbers merge by moving onto the next element; otherwise the
                 // element only closes the gap up to it.
-                var moveOn = current.Number == curent.Number && current.Number != ObjectNumber.Undefined;
-                DoMove(current, curent, 0f, moveOn);
+                var moveOn = current.Number == next.Number && current.Number != ObjectNumber.Undefined;
+                DoMove(current, next, 0f, moveOn);
 
                 return OperationResult.Changed;
             }

@@ -18,14 +18,14 @@ namespace Assets.Scripts.Level.Services
 
             var difficulty = PlayerDataService.Difficulty;
 
-            for (var column = 0; column < difficulty; column++)
+            for (var row = 0; row < difficulty; row++)
             {
                 for (var x = 0; x < LevelConstants.MaxX; x++)
                 {
                     var modelX = x;
                     // Fills the bottom difficulty rows. Example: MaxY 10, difficulty 4 gives rows
-                    // 6 to 9 for column 0 to 3.
-                    var modelY = LevelConstants.MaxY - 1 - difficulty + 1 + column;
+                    // 6 to 9 for row 0 to 3.
+                    var modelY = LevelConstants.MaxY - 1 - difficulty + 1 + row;
 
                     // Excludes numbers already in the same column and the left and right
                     // neighbours on the same row, so no seeded pair can merge at once.
@@ -37,7 +37,7 @@ namespace Assets.Scripts.Level.Services
 
                     // Upper bound is exclusive and grows by one per row, so lower rows allow
                     // higher numbers.
-                    var number = GetNumber(0, LevelConstants.MaxX - 2 + column, exclusion);
+                    var number = GetNumber(0, LevelConstants.MaxX - 2 + row, exclusion);
 
                     var model = new NumberModel
                     {

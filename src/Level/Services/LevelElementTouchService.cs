@@ -148,9 +148,7 @@ namespace Assets.Scripts.Level.Services
         /// </summary>
         public static bool IsDrag()
         {
-            var flag = target != null;
-
-            return flag;
+            return target != null;
         }
 
         /// <summary>
@@ -397,14 +395,14 @@ namespace Assets.Scripts.Level.Services
                     continue;
                 }
 
-                var differenceHorizontal = Math.Abs(element.transform.position.y - y);
-                if (differenceHorizontal > DistanceTolerance)
+                var differenceVertical = Math.Abs(element.transform.position.y - y);
+                if (differenceVertical > DistanceTolerance)
                 {
                     continue;
                 }
 
-                var differenceVertical = Math.Abs(element.transform.position.x - x);
-                if (differenceVertical >= DistanceTolerance)
+                var differenceHorizontal = Math.Abs(element.transform.position.x - x);
+                if (differenceHorizontal >= DistanceTolerance)
                 {
                     continue;
                 }

@@ -33,14 +33,15 @@ namespace Assets.Scripts.Level.Services.StateProcessors
 
             // Seed
 
-            var uo = NumberModelService.GetDiff(data.Elements, last.Elements);
-            // uo holds elements that exist now but not in the last move, and un holds the reverse.
-            // Removing uo and adding un turns the board back into the last move.
-            var un = NumberModelService.GetDiff(last.Elements, data.Elements);
+            var toRemove = NumberModelService.GetDiff(data.Elements, last.Elements);
+            // toRemove holds elements that exist now but not in the last move, and toRestore the
+            // reverse. Removing the one and adding the other turns the board back into the last
+            // move.
+            var toRestore = NumberModelService.GetDiff(last.Elements, data.Elements);
 
             LevelElementLinkService.Clear();
-            LevelElementSeedService.Unseed(uo);
-            LevelElementSeedService.Seed(un);
+            LevelElementSeedService.Unseed(toRemove);
+            LevelElementSeedService.Seed(toRestore);
 
             LevelUndoService.Undo();
             // The model is read again after Undo because RestoreLastMove replaced the current
