@@ -36,8 +36,8 @@ namespace Assets.Scripts.Tutorial.Services
         public static bool HasChanged()
         {
             var historyRecord = GetHistoryRecord();
-            var maxRecord = history.Last();
-            var hasChanged = historyRecord != maxRecord;
+            var lastRecord = history.Last();
+            var hasChanged = historyRecord != lastRecord;
 
             return hasChanged;
         }

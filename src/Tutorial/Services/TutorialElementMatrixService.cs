@@ -53,20 +53,16 @@ namespace Assets.Scripts.Tutorial.Services
             {
                 case ObjectDirection.Down:
                     // Down means growing Y, the direction pieces fall.
-                    var fd = blocks.Where(o => (o.X == block.X) && (o.Y > block.Y)).OrderBy(o => o.Y).FirstOrDefault();
-                    return fd;
+                    return blocks.Where(o => (o.X == block.X) && (o.Y > block.Y)).OrderBy(o => o.Y).FirstOrDefault();
 
                 case ObjectDirection.Up:
-                    var fu = blocks.Where(o => (o.X == block.X) && (o.Y < block.Y)).OrderByDescending(o => o.Y).FirstOrDefault();
-                    return fu;
+                    return blocks.Where(o => (o.X == block.X) && (o.Y < block.Y)).OrderByDescending(o => o.Y).FirstOrDefault();
 
                 case ObjectDirection.Left:
-                    var fl = blocks.Where(o => (o.X < block.X) && (o.Y == block.Y)).OrderByDescending(o => o.X).FirstOrDefault();
-                    return fl;
+                    return blocks.Where(o => (o.X < block.X) && (o.Y == block.Y)).OrderByDescending(o => o.X).FirstOrDefault();
 
                 case ObjectDirection.Right:
-                    var fr = blocks.Where(o => (o.X > block.X) && (o.Y == block.Y)).OrderBy(o => o.X).FirstOrDefault();
-                    return fr;
+                    return blocks.Where(o => (o.X > block.X) && (o.Y == block.Y)).OrderBy(o => o.X).FirstOrDefault();
 
                 default:
                     return null;

@@ -52,12 +52,12 @@ namespace Assets.Scripts.Tutorial.Services
             var blockObject = GameObject.Find(source.Id);
             var shift = positionService.GetBlockShift(source, target, blockObject, moveOn);
 
-            var transportComponent = blockObject.AddComponent<PositionComponent>();
+            var positionComponent = blockObject.AddComponent<PositionComponent>();
             // Int overload of Random.Range: the speed is 10 to 14, the upper bound excluded.
-            transportComponent.Speed = Random.Range(10, 15);
-            transportComponent.Delay = delay;
-            transportComponent.MoveStart = blockObject.transform.position;
-            transportComponent.MoveEnd = shift;
+            positionComponent.Speed = Random.Range(10, 15);
+            positionComponent.Delay = delay;
+            positionComponent.MoveStart = blockObject.transform.position;
+            positionComponent.MoveEnd = shift;
         }
 
         /// <summary>

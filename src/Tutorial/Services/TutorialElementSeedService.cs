@@ -32,8 +32,7 @@ namespace Assets.Scripts.Tutorial.Services
                     var target = TutorialElementInitializer.InitializeAt(model.X, 3, model.Number);
                     var block = TutorialElementMatrixService.ConvertToBlock(target);
                     var destination = new NumberModel {X=model.X, Y=model.Y};
-                    // The 0 and true passed to DoMove are kept as given. Their meaning is defined
-                    // in the movement service.
+                    // No delay, and moveOn so that the tile lands on its cell rather than beside it.
                     TutorialElementMovementService.DoMove(block, destination, 0, true);
                     target.AddComponent<PopComponent>();
                 }

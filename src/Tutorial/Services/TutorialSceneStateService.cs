@@ -172,9 +172,9 @@ namespace Assets.Scripts.Tutorial.Services
             if (result == OperationResult.Changed) { return TutorialSceneState.Move; }
 
             var moveResult = TutorialElementQueryService.GetAll<PositionComponent>();
-            var isValid = moveResult.Any();
+            var isMoving = moveResult.Any();
 
-            return isValid ? TutorialSceneState.Move : TutorialSceneState.Pop;
+            return isMoving ? TutorialSceneState.Move : TutorialSceneState.Pop;
         }
 
         private static TutorialSceneState ProcessPop()
@@ -190,10 +190,10 @@ namespace Assets.Scripts.Tutorial.Services
         /// </summary>
         private static TutorialSceneState ProcessPopEnd(TutorialSceneState current)
         {
-            var baseResult = TutorialElementQueryService.GetAll<PopComponent>();
+            var popResult = TutorialElementQueryService.GetAll<PopComponent>();
             var moveResult = TutorialElementQueryService.GetAll<PositionComponent>();
 
-            if (baseResult.Any() || moveResult.Any())
+            if (popResult.Any() || moveResult.Any())
             {
                 return current;
             }
