@@ -14,11 +14,11 @@ namespace Assets.Scripts.Common.Services
 
         public static string Serialize<T>(T data) where T : class
         {
-            var model = new XmlSerializer(typeof(T));
+            var serializer = new XmlSerializer(typeof(T));
             var builder = new StringBuilder();
             using (TextWriter writer = new StringWriter(builder))
             {
-                model.Serialize(writer, data);
+                serializer.Serialize(writer, data);
             }
 
             var result =
@@ -28,12 +28,12 @@ namespace Assets.Scripts.Common.Services
 
         public static T Deserialize<T>(string data) where T : class
         {
-            var model = new XmlSerializer(typeof(T));
+            var serializer = new XmlSerializer(typeof(T));
             using (TextReader reader = new StringReader(data))
             {
                 // The "as" cast yields null when the XML holds a different type.
                 var result =
-                    model.Deserialize(reader) as T;
+                    serializer.Deserialize(reader) as T;
                 return result;
             }
         }

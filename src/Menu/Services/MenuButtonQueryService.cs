@@ -21,9 +21,9 @@ namespace Assets.Scripts.Menu.Services
         public static IEnumerable<T> GetAll<T>() where T : class
         {
             var all = from item in GameObject.FindGameObjectsWithTag("InterfaceElement")
-                let execute = item.GetComponent<T>()
-                where execute != null
-                select execute;
+                let component = item.GetComponent<T>()
+                where component != null
+                select component;
 
             // Materialized so the result is a snapshot of this frame and the scene search is not
             // repeated on each enumeration.

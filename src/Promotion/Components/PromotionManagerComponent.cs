@@ -34,7 +34,7 @@ namespace Assets.Scripts.Promotion.Components
         /// </summary>
         private void InitializeScene()
         {
-            if(PromotionFlowService.DoShowRating() == true)
+            if(PromotionFlowService.DoShowPromotion() == true)
             {
                 PromotionFlowService.WasPromotionPresented = true;
 

@@ -20,9 +20,9 @@ namespace Assets.Scripts.Promotion.Services
         public static IEnumerable<T> GetAll<T>() where T : class
         {
             var all = from item in GameObject.FindGameObjectsWithTag("InterfaceElement")
-                let execute = item.GetComponent<T>()
-                where execute != null
-                select execute;
+                let component = item.GetComponent<T>()
+                where component != null
+                select component;
 
             var result = all.ToArray();
 

@@ -39,7 +39,7 @@ namespace Assets.Scripts.Promotion.Services
             }
         }
 
-        public static bool DoShowRating()
+        public static bool DoShowPromotion()
         {
             var applicationSessionIndex = GameSessionService.GetApplicationSessionIndex();
             if(applicationSessionIndex <= PromotionFlowService.ApplicationSessionIndexThreshold)

@@ -71,11 +71,11 @@ namespace Assets.Scripts.Reload.Constants
       {
         // Offset one unit up and right from the bottom-left corner, keeping the button inside the
         // screen.
-        var center = ScreenService.GetLeftBottom();
+        var leftBottom = ScreenService.GetLeftBottom();
 
         var result = new InitializationConfiguration
         {
-          Position = new Vector3(center.x + 1.0f, center.y + 1.0f),
+          Position = new Vector3(leftBottom.x + 1.0f, leftBottom.y + 1.0f),
           Delay = 0.0f,
           Prefab = ReloadButtonPrefabs.ButtonBack,
           Name = ReloadButtonPrefabs.ButtonBack,

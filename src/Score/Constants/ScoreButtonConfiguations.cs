@@ -13,11 +13,11 @@ namespace Assets.Scripts.Score.Constants
     {
       get
       {
-        var center = ScreenService.GetLeftBottom();
+        var leftBottom = ScreenService.GetLeftBottom();
 
         var result = new InitializationConfiguration
         {
-          Position = new Vector3(center.x + 1.0f, center.y + 1.0f),
+          Position = new Vector3(leftBottom.x + 1.0f, leftBottom.y + 1.0f),
           Delay = 0.0f,
           Prefab = "prefabs/score/buttons/button_back",
           Name = "prefabs/score/buttons/button_back",
@@ -31,11 +31,11 @@ namespace Assets.Scripts.Score.Constants
     {
       get
       {
-        var center = ScreenService.GetRightBottom();
+        var rightBottom = ScreenService.GetRightBottom();
 
         var result = new InitializationConfiguration
         {
-          Position = new Vector3(center.x - 1.0f, center.y + 1.0f),
+          Position = new Vector3(rightBottom.x - 1.0f, rightBottom.y + 1.0f),
           Delay = 0.0f,
           Prefab = "prefabs/score/buttons/button_play",
           Name = "prefabs/score/buttons/button_play",

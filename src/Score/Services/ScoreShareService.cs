@@ -28,13 +28,13 @@ namespace Assets.Scripts.Score.Services
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), "Can you beat this #score? Try #BinaryStack now http://binarystack.example and try to beat me!");
 
             var uriClass = new AndroidJavaClass("android.net.Uri");
-            var uriObject = new AndroidJavaObject("java.io.File", path);
+            var fileObject = new AndroidJavaObject("java.io.File", path);
             // The Uri is built from a plain file path, so the receiving app must be able to read
             // the file at that path.
-            var imageUri = uriClass.CallStatic<AndroidJavaObject>("fromFile", uriObject);
+            var imageUri = uriClass.CallStatic<AndroidJavaObject>("fromFile", fileObject);
             // The existence check is only logged; the intent is sent whether or not the file
             // exists.
-            var fileExist = uriObject.Call<bool>("exists");
+            var fileExist = fileObject.Call<bool>("exists");
             LoggerService.Log($"Path: {path}");
             LoggerService.Log($"File exist: {fileExist}");
 
