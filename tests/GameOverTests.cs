@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 11 to 15: new game, game over, score screen, rating dialog and promotion.</summary>
+    /// <summary>New game, game over, score screen, rating dialog and promotion.</summary>
     public class GameOverTests
     {
         [Fact]

@@ -10,7 +10,7 @@ using static Example.Program;
 namespace Tests
 {
     /// <summary>
-    /// Jobs 5, 6, 7 and 10: a new level, moves, binary/decimal, save and resume.
+    /// A new level, moves, binary/decimal, save and resume.
     /// Board cell c, r is at x = 0.85c - 2.975, y = 2.975 - 0.85r.
     /// </summary>
     public class LevelTests

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 3 and 4: the menu and the difficulty screen, tapped as a player would.</summary>
+    /// <summary>The menu and the difficulty screen, tapped as a player would.</summary>
     public class MenuTests
     {
         private const float Left = -1.5f, Right = 1.5f, Top = 1.5f, Bottom = -7f;

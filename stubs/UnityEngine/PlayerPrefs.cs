@@ -32,7 +32,7 @@ namespace UnityEngine
                     foreach (var property in document.RootElement.EnumerateObject())
                     {
                         values[property.Name] = property.Value.ValueKind == JsonValueKind.Number
-                            ? (object)property.Value.GetInt32()
+                            ? property.Value.GetInt32()
                             : property.Value.GetString();
                     }
                 }

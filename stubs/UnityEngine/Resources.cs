@@ -37,7 +37,7 @@ namespace UnityEngine
         private static GameObject LoadPrefab(string path, string json)
         {
             var prefab = new GameObject(Path.GetFileName(path), true);
-            var renderer = (SpriteRenderer)prefab.AddComponent(typeof(SpriteRenderer));
+            var renderer = prefab.AddComponent<SpriteRenderer>();
             using (var document = JsonDocument.Parse(json))
             {
                 var root = document.RootElement;
