@@ -10,7 +10,7 @@ namespace Assets.Scripts.Common.Components
     {
         private const string GroupError = "Error";
 
-        private static readonly List<string> Hashes = new List<string>();
+        private static readonly List<string> ReportedMessages = new List<string>();
 
         /// <summary>
         /// The static flag registers one handler per application run, however many instances or
@@ -59,12 +59,12 @@ namespace Assets.Scripts.Common.Components
             // Deduplication uses the full message text and lasts for the whole run, so each
             // distinct message is posted once. The list is locked, as logs may come from any
             // thread.
-            lock (Hashes)
+            lock (ReportedMessages)
             {
-                if (Hashes.Contains(log))
+                if (ReportedMessages.Contains(log))
                     return false;
 
-                Hashes.Add(log);
+                ReportedMessages.Add(log);
             }
 
             return true;
