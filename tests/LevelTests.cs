@@ -104,21 +104,13 @@ namespace Tests
             var before = State();
 
             Host.StrikeKey(KeyCode.Escape);
-            Assert.True(Play.Reach("MenuScene"));
-            Host.Frames(100);
-            Tap(-1.5f, 1.5f);
-            Assert.True(Play.Reach("LevelScene"));
-            Host.Frames(200);
+            PlayFromMenu();
             Assert.Equal(before, State());
 
             // A new run of the program: the same player data, binary mode at its start.
             var path = Application.persistentDataPath;
             Play.Start(() => { Application.persistentDataPath = path; LevelElementModeService.Enable(); });
-            Assert.True(Play.Reach("MenuScene"));
-            Host.Frames(100);
-            Tap(-1.5f, 1.5f);
-            Assert.True(Play.Reach("LevelScene"));
-            Host.Frames(200);
+            PlayFromMenu();
             Assert.Equal(before, State());
         }
 
@@ -180,6 +172,12 @@ namespace Tests
                 model.Elements.AddRange(tiles.Select(o => new NumberModel { Id = $"{o.X},{o.Y}", X = o.X, Y = o.Y, Number = (ObjectNumber)o.Number }));
                 GameDataService.SaveCurrent(model);
             });
+            PlayFromMenu();
+        }
+
+        /// <summary>Waits for the menu and taps Play, which resumes the saved game in the level.</summary>
+        private static void PlayFromMenu()
+        {
             Assert.True(Play.Reach("MenuScene"));
             Host.Frames(100);
             Tap(-1.5f, 1.5f);

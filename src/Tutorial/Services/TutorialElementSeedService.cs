@@ -32,7 +32,7 @@ namespace Assets.Scripts.Tutorial.Services
                     var target = TutorialElementInitializer.InitializeAt(model.X, 3, model.Number);
                     var block = TutorialElementMatrixService.ConvertToBlock(target);
                     var destination = new NumberModel {X=model.X, Y=model.Y};
-                    // No delay, and moveOn so that the tile lands on its cell rather than beside it.
+                    // No delay, and moveOn so the tile lands on its cell rather than beside it.
                     TutorialElementMovementService.DoMove(block, destination, 0, true);
                     target.AddComponent<PopComponent>();
                 }
